@@ -1,0 +1,32 @@
+// Starts the game as the example does, with the answers a player would type into its dialogs, and keeps
+// what it printed. The engine is one per process, so the tests run one at a time.
+using System;
+using System.IO;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class Play
+{
+    public static StringWriter Printed;
+
+    /// <summary>Starts the game with no saved PlayerPrefs (unless keepSaved) and returns the first screen.</summary>
+    public static string Start(string answers = "", bool keepSaved = false)
+    {
+        if (!keepSaved)
+            File.Delete("PlayerPrefs.txt");
+        Console.SetIn(new StringReader(answers));
+        Console.SetOut(Printed = new StringWriter());
+        Host.Start();
+        return Host.Run("wait");
+    }
+
+    /// <summary>Runs the commands one by one and returns the last screen.</summary>
+    public static string Run(params string[] commands)
+    {
+        string screen = null;
+        foreach (string command in commands)
+            screen = Host.Run(command);
+        return screen;
+    }
+}
