@@ -29,4 +29,7 @@ static class Play
             screen = Host.Run(command);
         return screen;
     }
+
+    /// <summary>The character the screen shows at that row and column of its grid.</summary>
+    public static char Cell(string screen, int row, int column) => screen.Split('\n')[row + 1][column * 2];
 }
