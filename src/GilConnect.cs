@@ -1146,7 +1146,6 @@ public class GilConnect : MonoBehaviour
                         startX++;
                     }
 
-                    winningMoves.Add((startX) * 10 + y);
                     winningMoves2.Add((startX) * 10 + y);
                     startX++;
 

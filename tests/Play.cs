@@ -32,4 +32,18 @@ static class Play
 
     /// <summary>The character the screen shows at that row and column of its grid.</summary>
     public static char Cell(string screen, int row, int column) => screen.Split('\n')[row + 1][column * 2];
+
+    /// <summary>What the screen shows on the board's cell: '1', '2', or '.' when it is empty.</summary>
+    public static char Board(string screen, int row, int column) => Cell(screen, row + 2, column + 3);
+
+    /// <summary>How many of the player's pieces the board shows.</summary>
+    public static int Pieces(string screen, char player)
+    {
+        int count = 0;
+        for (int row = 0; row < 7; row++)
+            for (int column = 0; column < 6; column++)
+                if (Board(screen, row, column) == player)
+                    count++;
+        return count;
+    }
 }
