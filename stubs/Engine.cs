@@ -11,7 +11,6 @@ namespace UnityEngine
     {
         class Routine
         {
-            public MonoBehaviour owner;
             public IEnumerator body;
             public float wake;
             public int frame;
@@ -23,7 +22,7 @@ namespace UnityEngine
         internal static string activeScene;
         internal static List<GameObject> objects = new List<GameObject>();
         static List<Routine> routines = new List<Routine>();
-        internal static float time;
+        static float time;
         internal static bool tapped;
         internal static Vector3 tapPosition;
 
@@ -87,17 +86,16 @@ namespace UnityEngine
                     script.Call("Start");
                 }
             foreach (MonoBehaviour script in scripts)
-                if (objects.Contains(script.gameObject))
-                    script.Call("Update");
+                script.Call("Update");
             foreach (Routine r in routines.ToArray())
-                if (routines.Contains(r) && r.frame < frame && time >= r.wake)
+                if (r.frame < frame && time >= r.wake)
                     Resume(r);
             tapped = false;
         }
 
-        internal static void StartRoutine(MonoBehaviour owner, IEnumerator body)
+        internal static void StartRoutine(IEnumerator body)
         {
-            Routine r = new Routine { owner = owner, body = body };
+            Routine r = new Routine { body = body };
             routines.Add(r);
             Resume(r);
         }
@@ -118,12 +116,6 @@ namespace UnityEngine
                 Log(e);
             }
             routines.Remove(r);
-        }
-
-        internal static void Remove(GameObject o)
-        {
-            objects.Remove(o);
-            routines.RemoveAll(r => r.owner.gameObject == o);
         }
 
         internal static void Log(Exception e)
@@ -162,7 +154,7 @@ namespace UnityEngine
             foreach (GameObject o in objects)
             {
                 SpriteRenderer renderer = o.GetComponent<SpriteRenderer>();
-                if (camera == null || renderer == null || renderer.sprite == null || renderer.sprite.name == "")
+                if (camera == null || renderer == null || renderer.sprite == null)
                     continue;
                 Vector3 pixel = camera.WorldToScreenPoint(o.transform.position);
                 int column = (int)Math.Floor(pixel.x / Camera.PixelsPerUnit);

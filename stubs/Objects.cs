@@ -13,9 +13,7 @@ namespace UnityEngine
         public static void Destroy(Object obj)
         {
             if (obj is GameObject o)
-                Engine.Remove(o);
-            else if (obj is Component c)
-                c.gameObject.components.Remove(c);
+                Engine.objects.Remove(o);
         }
     }
 
@@ -81,7 +79,7 @@ namespace UnityEngine
 
         public void StartCoroutine(IEnumerator routine)
         {
-            Engine.StartRoutine(this, routine);
+            Engine.StartRoutine(routine);
         }
 
         internal void Call(string method)
