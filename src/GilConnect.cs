@@ -228,12 +228,12 @@ public class GilConnect : MonoBehaviour
                         }
 
                         // In non-challenge modes the computer's first move is sent through
-                        // checkTouch with userPastMove rather than goAI. Challenge mode already
-                        // set firstMove to 0 above, so it always uses goAI.
+                        // checkTouch with userPastMove and goAI's button. Challenge mode already
+                        // set firstMove to 0 above, so it always takes the other branch.
                         if (firstMove == 1)
                         {
                             firstMove = 0;
-                            endPosition = checkTouch(userPastMove);
+                            endPosition = checkTouch(userPastMove, convertFromGillyButton(goAI()));
                             
                         }
                         else

@@ -108,6 +108,7 @@ public class GameTests
             Assert.Contains("light on: Player1", screen);
         }
         Assert.Equal(3, Play.Pieces(Engine.Screen(), '2'));
+        Assert.DoesNotContain("Exception", Play.Errors.ToString());
     }
 
     [Fact]

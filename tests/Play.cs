@@ -1,5 +1,5 @@
 // Starts the game as the example does, with the answers a player would type into its dialogs, and keeps
-// what it printed. The engine is one per process, so the tests run one at a time.
+// what it printed and logged. The engine is one per process, so the tests run one at a time.
 using System;
 using System.IO;
 using Xunit;
@@ -8,7 +8,7 @@ using Xunit;
 
 static class Play
 {
-    public static StringWriter Printed;
+    public static StringWriter Printed, Errors;
 
     /// <summary>Starts the game with no saved PlayerPrefs (unless keepSaved) and returns the first screen.</summary>
     public static string Start(string answers = "", bool keepSaved = false)
@@ -17,6 +17,7 @@ static class Play
             File.Delete("PlayerPrefs.txt");
         Console.SetIn(new StringReader(answers));
         Console.SetOut(Printed = new StringWriter());
+        Console.SetError(Errors = new StringWriter());
         Host.Start();
         return Host.Run("wait");
     }
