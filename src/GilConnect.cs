@@ -20,7 +20,7 @@ public class GilConnect : MonoBehaviour
 
     bool onePlayerMode;
     int playerSpin;
-    bool showWinner, AITurn;
+    bool showWinner, AITurn, tie;
     bool updatedPlayerWon = false;
 
     List<int> winningMoves;
@@ -286,7 +286,7 @@ public class GilConnect : MonoBehaviour
             else
             {
                 //this is what happens whenever there is a win
-                if (mode == 0 && playerTurn == 1 && updatedPlayerWon == false)
+                if (mode == 0 && playerTurn == 1 && updatedPlayerWon == false && tie == false)
                 {
                     int fixnum = PlayerPrefs.GetInt("ChallengesWon");
                     fixnum++;
@@ -295,7 +295,8 @@ public class GilConnect : MonoBehaviour
                     Debug.Log("i won the game again" + fixnum);
                     updatedPlayerWon = true;
                 }
-                ps.Play();
+                if (showWinner == true)
+                    ps.Play();
                     Debug.Log(ps.isPlaying);
                     Debug.Log("stopped "+ ps.isStopped);
                 // Taps are still read after the game ends, but checkTouch skips the board when won
@@ -316,7 +317,7 @@ public class GilConnect : MonoBehaviour
                 // finished game.
                 if(showWinner == true)
                 {
-                    if (checkForTie() == true)
+                    if (tie == true)
                     {
                         AndroidNativeFunctions.ShowAlertList("It's a tie!",
                         new string[] {
@@ -363,8 +364,8 @@ public class GilConnect : MonoBehaviour
 
     /// <summary>
     /// Reports a tie when every edge entry cell is occupied, because then no piece can enter from
-    /// any side. checkWinner runs this after the line checks, so a full edge ends the game as a tie
-    /// rather than a win.
+    /// any side. checkWinner runs this after the line checks, so a move that completes a line and
+    /// fills the last edge cell is a win rather than a tie.
     /// </summary>
     private bool checkForTie()
     {
@@ -628,7 +629,7 @@ public class GilConnect : MonoBehaviour
             won = checkWinnerPositiveSlope(y, x);
 
         if (won == false)
-            won = checkForTie();
+            won = tie = checkForTie();
 
         showWinner = won;
     }
@@ -1718,25 +1719,25 @@ public class GilConnect : MonoBehaviour
                 {
                     gilly.RemoveAt(j);
                     j--;
-                    break;
+                    continue;
                 }
                 else if ((numBlock - 1) == gilly[j])
                 {
                     gilly.RemoveAt(j);
                     j--;
-                    break;
+                    continue;
                 }
                 else if ((numBlock + 10) == gilly[j])
                 {
                     gilly.RemoveAt(j);
                     j--;
-                    break;
+                    continue;
                 }
                 else if ((numBlock - 10) == gilly[j])
                 {
                     gilly.RemoveAt(j);
                     j--;
-                    break;
+                    continue;
                 }
             }
         }

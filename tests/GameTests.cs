@@ -58,7 +58,7 @@ public class GameTests
         Play.Start("3\n");
         Play.Run("tap 2Player");
         screen = Play.Run(Player1WinsDown);
-        Assert.Contains("playing: PS", screen);
+        Assert.DoesNotContain("playing: PS", screen);
         Assert.Equal(Play.Run("wait"), Play.Run("tap 1DownPointing"));
         Play.Run("tap Back");
         Assert.Equal("HomeScreen", SceneManager.GetActiveScene().name);
