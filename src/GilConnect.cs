@@ -295,8 +295,6 @@ public class GilConnect : MonoBehaviour
                     Debug.Log("i won the game again" + fixnum);
                     updatedPlayerWon = true;
                 }
-                if (showWinner == true)
-                    ps.Play();
                     Debug.Log(ps.isPlaying);
                     Debug.Log("stopped "+ ps.isStopped);
                 // Taps are still read after the game ends, but checkTouch skips the board when won
@@ -317,6 +315,7 @@ public class GilConnect : MonoBehaviour
                 // finished game.
                 if(showWinner == true)
                 {
+                    ps.Play();
                     if (tie == true)
                     {
                         AndroidNativeFunctions.ShowAlertList("It's a tie!",
