@@ -6,10 +6,10 @@ using UnityEngine.SceneManagement;
 public class GilConnect : MonoBehaviour
 {
     ParticleSystem ps;
-    GameObject ps2;
+    GameObject psObject;
     ParticleSystem.MainModule ma;
-    GameObject ball9;
-    GameObject ball10;
+    GameObject player1Ball;
+    GameObject player2Ball;
 
     List<List<int>> board;
     GameObject buttonTapped;
@@ -43,11 +43,11 @@ public class GilConnect : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        ball9 = GameObject.Find("Player1");
-        ball10 = GameObject.Find("Player2");
+        player1Ball = GameObject.Find("Player1");
+        player2Ball = GameObject.Find("Player2");
 
-        ps2 = GameObject.Find("PS");
-        ps = ps2.GetComponent<ParticleSystem>();
+        psObject = GameObject.Find("PS");
+        ps = psObject.GetComponent<ParticleSystem>();
         ps.Pause();
 
         // gameMode 1 means against the computer and 2 means two players on one device. Both read
@@ -260,13 +260,13 @@ public class GilConnect : MonoBehaviour
             //making it so that you can tell who's turn it is
             if (playerTurn == 1)
             {
-                ball9.GetComponent<LensFlare>().enabled = true;
-                ball10.GetComponent<LensFlare>().enabled = false;
+                player1Ball.GetComponent<LensFlare>().enabled = true;
+                player2Ball.GetComponent<LensFlare>().enabled = false;
             }
             else if (playerTurn == 2)
             {
-                ball9.GetComponent<LensFlare>().enabled = false;
-                ball10.GetComponent<LensFlare>().enabled = true;
+                player1Ball.GetComponent<LensFlare>().enabled = false;
+                player2Ball.GetComponent<LensFlare>().enabled = true;
             }
         }
 
@@ -288,11 +288,11 @@ public class GilConnect : MonoBehaviour
                 //this is what happens whenever there is a win
                 if (mode == 0 && playerTurn == 1 && updatedPlayerWon == false && tie == false)
                 {
-                    int fixnum = PlayerPrefs.GetInt("ChallengesWon");
-                    fixnum++;
-                    PlayerPrefs.SetInt("ChallengesWon", fixnum);
+                    int challengesWonNum = PlayerPrefs.GetInt("ChallengesWon");
+                    challengesWonNum++;
+                    PlayerPrefs.SetInt("ChallengesWon", challengesWonNum);
                     PlayerPrefs.Save();
-                    Debug.Log("i won the game again" + fixnum);
+                    Debug.Log("i won the game again" + challengesWonNum);
                     updatedPlayerWon = true;
                 }
                     Debug.Log(ps.isPlaying);
@@ -345,17 +345,17 @@ public class GilConnect : MonoBehaviour
     /// Compares against the exact labels passed to ShowAlertList, so renaming a label requires
     /// changing both places.
     /// </summary>
-    private void ShowAlertListAction(string selectList)
+    private void ShowAlertListAction(string option)
     {
-        if(selectList == "Play Again")
+        if(option == "Play Again")
         {
-            StartCoroutine(RestartG());
+            StartCoroutine(RestartGame());
         }
-        else if(selectList == "Return Home")
+        else if(option == "Return Home")
         {
             SceneManager.LoadScene("HomeScreen");
         }
-        else if(selectList == "OK")
+        else if(option == "OK")
         {
             ps.Stop();
         }
@@ -388,7 +388,7 @@ public class GilConnect : MonoBehaviour
 
 
     //when the game is over, it wait before calling this
-    IEnumerator RestartG()
+    IEnumerator RestartGame()
     {
         yield return new WaitForSeconds(0.1f);
         string currentScene = SceneManager.GetActiveScene().name;
@@ -828,27 +828,27 @@ public class GilConnect : MonoBehaviour
     //converts Gilly button location to board location
     string convertFromGillyButton(int pos)
     {
-        string num;
+        string buttonName;
         if (pos < 10)
         {
-            num = pos.ToString() + "DownPointing";
+            buttonName = pos.ToString() + "DownPointing";
         }
         else if (pos < 20)
         {
             pos -= 10;
-            num = pos.ToString() + "UpPointing";
+            buttonName = pos.ToString() + "UpPointing";
         }
         else if (pos < 30)
         {
             pos -= 20;
-            num = pos.ToString() + "RightPointing";
+            buttonName = pos.ToString() + "RightPointing";
         }
         else
         {
             pos -= 30;
-            num = pos.ToString() + "LeftPointing";
+            buttonName = pos.ToString() + "LeftPointing";
         }
-        return num;
+        return buttonName;
     }
 
     //this checks for a tie
