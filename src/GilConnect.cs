@@ -90,8 +90,7 @@ public class GilConnect : MonoBehaviour
             
 
             // Keeps only real button codes: 0-5 (top edge), 10-15 (bottom edge), 20-26 (left edge)
-            // and 30-36 (right edge), which is 26 entries. goRandom draws indices 0-25, so this
-            // count must stay at 26.
+            // and 30-36 (right edge), which is 26 entries.
             for(int i = 0; i<37; i++)
             {
                 if (i< 6 || i > 9)
@@ -238,7 +237,7 @@ public class GilConnect : MonoBehaviour
                         }
                         else
                         {
-                            endPosition = checkTouch(new Vector3(0,0,0), (convertFromGillyButton(goAI())));
+                            endPosition = checkTouch(new Vector3(0,0,0), convertFromGillyButton(goAI()));
                         }
                         AITurn = false;
                     }
@@ -1028,11 +1027,11 @@ public class GilConnect : MonoBehaviour
     //so that if the AI can't do anything, it will just pick a random one
     int goRandom()
     {
-        int arrNum = Random.Range(0, 26);
+        int arrNum = Random.Range(0, buttonNumArray.Count);
         int num = buttonNumArray[arrNum];
         while (!checkBall(num))
         {
-            arrNum = Random.Range(0, 26);
+            arrNum = Random.Range(0, buttonNumArray.Count);
             num = buttonNumArray[arrNum];
         }
         return num;

@@ -82,8 +82,7 @@ public class HomeScreen : MonoBehaviour
         Ray ray = Camera.main.ScreenPointToRay(pos);
 
         //Create a smiley face sprite at touch position
-        Vector3 screenMousePos = pos;
-        Vector3 mousePos = Camera.main.ScreenToWorldPoint(screenMousePos);
+        Vector3 mousePos = Camera.main.ScreenToWorldPoint(pos);
         // Fixed depth keeps the smiley in front of the menu sprites for the camera.
         mousePos.z = -2;
         GameObject fadeSmileyFace = new GameObject();
